@@ -1,0 +1,91 @@
+/*
+ * Holds the mutable state of one collection run. The constructor sets starting values (page and
+ * scroll counters at 1, a target limit of 10, all flags off) and creates every list empty rather
+ * than null. SetData later swaps in whole result and log lists and refreshes the timestamp.
+ */
+using System;
+using System.Collections.Generic;
+
+namespace Obsalin
+{
+    public class AppSession
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string LastProcess { get; set; }
+        public string SearchKeyword { get; set; }
+        public string Category { get; set; }
+        public int TargetLimit { get; set; }
+        public bool IsDebug { get; set; }
+        public bool IsLoadImage { get; set; }
+        public int Page { get; set; }
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+        public bool IsStopScroll { get; set; }
+
+        public AppSettings Cfg { get; set; }
+
+
+        public List<LeadTarget> Targets { get; set; }
+        public List<Lead> Results { get; set; }
+        public List<Log> Logs { get; set; }
+
+
+        public List<string> ListIds { get; set; }
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+
+        public int JmlUpdate { get; set; }
+
+        public int JmlIgnored { get; set; }
+
+        public DateTime LastUpdate { get; set; }
+
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = "";
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+            // Page and ScrollKe count from 1, not 0.
+            Page = 1;
+            ScrollKe = 1;
+            IsProcessing = false;
+            IsStopScroll = false;
+            Cfg = cfg;
+
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+
+            // These counters are set only here, so a session reused for another run keeps its
+            // totals unless a caller resets them.
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0;
+
+            // LastUpdate is in UTC, so compare it with DateTime.UtcNow rather than local time.
+            LastUpdate = DateTime.UtcNow;
+        }
+
+        /// <summary>
+        /// Replaces Results and Logs by reference instead of merging, so earlier entries are
+        /// dropped and later edits to the passed lists show up here; ID lists and counters are left
+        /// unchanged.
+        /// </summary>
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+            LastUpdate = DateTime.UtcNow;
+        }
+    }
+}
