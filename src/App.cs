@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public static class App
+    {
+        /// <summary>The open forms to translate again when the language changes.</summary>
+        public static List<Form> TranslateForms { get; } = new List<Form>();
+
+        public static void Debug(string message, string title)
+        {
+            Console.Error.WriteLine($"[{title}] {message}");
+        }
+    }
+}
