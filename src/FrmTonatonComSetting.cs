@@ -115,7 +115,7 @@ namespace Obsalin
                 this.Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
-                this.Session.LastUpdate = DateTime.Now;
+                this.Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -180,7 +180,7 @@ namespace Obsalin
 
             try
             {
-                this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace(",", "");
+                this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace(" ", "");
                 this.Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
                 
                 if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && !string.IsNullOrEmpty(this.FilterPhoneInitial.Text))

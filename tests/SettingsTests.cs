@@ -75,6 +75,7 @@ namespace Obsalin.Tests
             Assert.Equal(new[] { 6, 9, 3, 5, 5, 12 }, new[] { cfg.IntervalListMin, cfg.IntervalListMax,
                 cfg.IntervalNextPageMin, cfg.IntervalNextPageMax, cfg.IntervalDetailMin, cfg.IntervalDetailMax });
             Assert.Equal("a.com|b.com", cfg.FilterUrls);
+            Assert.Equal(DateTimeKind.Utc, session.LastUpdate.Kind);
         }
 
         [Fact]
@@ -121,11 +122,12 @@ namespace Obsalin.Tests
         {
             using (var form = Open())
             {
-                Type(form, "FilterPhoneInitial", "24");
-                Assert.Equal("024占占,,,, " + CT.Current.PhoneInitial, Text(form, "FilterPhoneInitialInfo"));
+                Type(form, "FilterPhoneInitial", "24, 54");
+                Assert.Equal("024占占,,054占占,,,, " + CT.Current.PhoneInitial, Text(form, "FilterPhoneInitialInfo"));
                 Get<ComboBox>(form, "PhoneFormat").SelectedIndex = 1;
-                Assert.StartsWith("+233 24占占,,,, ", Text(form, "FilterPhoneInitialInfo"));
-                Assert.Equal("24", session.Cfg.FilterPhoneInitial);
+                Assert.StartsWith("+233 24占占,,+233 54占占,,,, ", Text(form, "FilterPhoneInitialInfo"));
+                Assert.Equal("24,54", Text(form, "FilterPhoneInitial"));
+                Assert.Equal("24,54", session.Cfg.FilterPhoneInitial);
             }
         }
 
