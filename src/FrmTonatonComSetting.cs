@@ -105,21 +105,22 @@ namespace Obsalin
                 if (this.FilterUrls.Text.Right(1) == "|") this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 1);
                 
                 no = 3;
-                this.Session.Cfg.Username = this.Username.Text;
-                this.Session.Cfg.Password = this.Password.Text.EncryptRSA("");
-                this.Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
                 this.Session.Cfg.IntervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
                 this.Session.Cfg.IntervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
                 this.Session.Cfg.IntervalNextPageMin = Convert.ToInt32(this.IntervalNextPageMin.Text);
                 this.Session.Cfg.IntervalNextPageMax = Convert.ToInt32(this.IntervalNextPageMax.Text);
                 this.Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
+                this.Session.Cfg.Username = this.Username.Text;
+                this.Session.Cfg.Password = this.Password.Text.EncryptRSA("");
+                this.Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
                 this.Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
                 App.Debug($"Can't save settings: {no} {ex.Message}", "Error");
+                this.DialogResult = DialogResult.None;
             }
 
         }

@@ -79,7 +79,7 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OkReportsANonNumberAndKeepsWhatWasSavedBeforeIt()
+        public void OkReportsANonNumberStaysOpenAndLeavesTheLoginUnsaved()
         {
             var error = new StringWriter();
             var standardError = Console.Error;
@@ -89,9 +89,10 @@ namespace Obsalin.Tests
                 using (var form = Open())
                 {
                     Type(form, "Username", "bob");
-                    Type(form, "IntervalListMax", "x");
+                    Type(form, "IntervalListMin", "x");
                     Type(form, "FilterUrls", "a.com");
                     form.AcceptButton.PerformClick();
+                    Assert.Equal(DialogResult.None, form.DialogResult);
                 }
             }
             finally
@@ -99,7 +100,7 @@ namespace Obsalin.Tests
                 Console.SetError(standardError);
             }
             Assert.Contains("Can't save settings: 3 ", error.ToString());
-            Assert.Equal("bob", session.Cfg.Username);
+            Assert.Equal("", session.Cfg.Username);
             Assert.Equal("", session.Cfg.FilterUrls);
         }
 
