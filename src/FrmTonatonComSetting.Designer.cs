@@ -55,7 +55,7 @@ namespace Obsalin
 
             ClientSize = new Size(486, 390);
             Controls.Add(Tab1);
-            Load += FrmIndonesiaypComSetting_Load;
+            Load += FrmTonatonComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

@@ -67,7 +67,7 @@ namespace Obsalin
             if (this.SdhInit) this.SetFilterPhoneInitial();
         }
 
-        private void FrmIndonesiaypComSetting_Load(object sender, EventArgs e)
+        private void FrmTonatonComSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(this.Session.Cfg);
             this.SdhInit = true;
