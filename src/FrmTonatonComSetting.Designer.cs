@@ -23,24 +23,24 @@ namespace Obsalin
             LblInterval = new UILabel { Bounds = new Rectangle(10, 165, 200, 23) };
             LblIntervalList = new UILabel { Bounds = new Rectangle(20, 195, 110, 23) };
             IntervalListMin = new UITextBox { Bounds = new Rectangle(140, 193, 60, 25) };
-            uiLabel11 = new UILabel { Bounds = new Rectangle(205, 195, 15, 23), Text = "-" };
+            LblDash1 = new UILabel { Bounds = new Rectangle(205, 195, 15, 23), Text = "-" };
             IntervalListMax = new UITextBox { Bounds = new Rectangle(225, 193, 60, 25) };
             LblSecond1 = new UILabel { Bounds = new Rectangle(295, 195, 100, 23) };
             LblIntervalNextPage = new UILabel { Bounds = new Rectangle(20, 225, 110, 23) };
             IntervalNextPageMin = new UITextBox { Bounds = new Rectangle(140, 223, 60, 25) };
-            uiLabel7 = new UILabel { Bounds = new Rectangle(205, 225, 15, 23), Text = "-" };
+            LblDash2 = new UILabel { Bounds = new Rectangle(205, 225, 15, 23), Text = "-" };
             IntervalNextPageMax = new UITextBox { Bounds = new Rectangle(225, 223, 60, 25) };
             LblSecond2 = new UILabel { Bounds = new Rectangle(295, 225, 100, 23) };
             LblIntervalDetail = new UILabel { Bounds = new Rectangle(20, 255, 110, 23) };
             IntervalDetailMin = new UITextBox { Bounds = new Rectangle(140, 253, 60, 25) };
-            uiLabel1 = new UILabel { Bounds = new Rectangle(205, 255, 15, 23), Text = "-" };
+            LblDash3 = new UILabel { Bounds = new Rectangle(205, 255, 15, 23), Text = "-" };
             IntervalDetailMax = new UITextBox { Bounds = new Rectangle(225, 253, 60, 25) };
             LblSecond3 = new UILabel { Bounds = new Rectangle(295, 255, 100, 23) };
             BtnReset = new UISymbolButton { Bounds = new Rectangle(20, 285, 130, 28) };
             TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password,
-                LblOptions, IsSaveOnlyHasPhone, LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax,
-                LblSecond1, LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+                LblOptions, IsSaveOnlyHasPhone, LblInterval, LblIntervalList, IntervalListMin, LblDash1, IntervalListMax,
+                LblSecond1, LblIntervalNextPage, IntervalNextPageMin, LblDash2, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblDash3, IntervalDetailMax, LblSecond3, BtnReset });
 
             LblFilterUrls = new UILabel { Bounds = new Rectangle(10, 10, 430, 23) };
             FilterUrls = new UITextBox { Bounds = new Rectangle(10, 35, 440, 100), Multiline = true, ScrollBars = ScrollBars.Vertical };
