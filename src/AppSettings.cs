@@ -6,7 +6,7 @@ namespace Obsalin
         public string Username { get; set; } = "";
         /// <summary>Held encrypted with EncryptRSA("").</summary>
         public string Password { get; set; } = "";
-        public string PhoneFormat { get; set; } = "&lt;0占占 占占占 占占占占";
+        public string PhoneFormat { get; set; } = "<0占占 占占占 占占占占";
         public string FilterPhoneInitial { get; set; } = "";
         public string FilterUrls { get; set; } = "";
         public bool IsSaveOnlyHasPhone { get; set; }

@@ -46,7 +46,7 @@ namespace Obsalin
             FilterUrls = new UITextBox { Bounds = new Rectangle(10, 35, 440, 100), Multiline = true, ScrollBars = ScrollBars.Vertical };
             LblPhoneFormat = new UILabel { Bounds = new Rectangle(10, 148, 120, 23), Text = "Phone format" };
             PhoneFormat = new UIComboBox { Bounds = new Rectangle(140, 145, 310, 25), DropDownStyle = ComboBoxStyle.DropDownList };
-            PhoneFormat.Items.AddRange(new object[] { "&lt;0占占 占占占 占占占占", "&lt;+233 占占 占占占 占占占占" });
+            PhoneFormat.Items.AddRange(new object[] { "<0占占 占占占 占占占占", "<+233 占占 占占占 占占占占" });
             LblFilterPhoneInitial = new UILabel { Bounds = new Rectangle(10, 183, 120, 23), Text = "Phone initials" };
             FilterPhoneInitial = new UITextBox { Bounds = new Rectangle(140, 180, 310, 25) };
             FilterPhoneInitialInfo = new UILabel { Bounds = new Rectangle(140, 210, 310, 90) };

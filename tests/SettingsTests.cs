@@ -32,7 +32,7 @@ namespace Obsalin.Tests
         {
             session.Cfg.Username = "alice";
             session.Cfg.Password = "s3cret".EncryptRSA("");
-            session.Cfg.PhoneFormat = "&lt;+233 占占 占占占 占占占占";
+            session.Cfg.PhoneFormat = "<+233 占占 占占占 占占占占";
             session.Cfg.IntervalDetailMax = 12;
             session.Cfg.IsSaveOnlyHasPhone = true;
             using (var form = Open())
@@ -69,7 +69,7 @@ namespace Obsalin.Tests
             Assert.Equal("bob", cfg.Username);
             Assert.NotEqual("pw", cfg.Password);
             Assert.Equal("pw", cfg.Password.DecryptRSA(""));
-            Assert.Equal("&lt;+233 占占 占占占 占占占占", cfg.PhoneFormat);
+            Assert.Equal("<+233 占占 占占占 占占占占", cfg.PhoneFormat);
             Assert.Equal("24", cfg.FilterPhoneInitial);
             Assert.True(cfg.IsSaveOnlyHasPhone);
             Assert.Equal(new[] { 6, 9, 3, 5, 5, 12 }, new[] { cfg.IntervalListMin, cfg.IntervalListMax,
@@ -107,7 +107,7 @@ namespace Obsalin.Tests
         [Fact]
         public void ResetDefaultShowsTheDefaults()
         {
-            session.Cfg = new AppSettings { Username = "alice", PhoneFormat = "&lt;+233 占占 占占占 占占占占", IntervalListMin = 1, FilterUrls = "a.com" };
+            session.Cfg = new AppSettings { Username = "alice", PhoneFormat = "<+233 占占 占占占 占占占占", IntervalListMin = 1, FilterUrls = "a.com" };
             using (var form = Open())
             {
                 Get<Button>(form, "BtnReset").PerformClick();
@@ -164,8 +164,8 @@ namespace Obsalin.Tests
         {
             Assert.Equal("", "".Right(1));
             Assert.Equal("a", "a|".Left(1));
-            Assert.Equal("+233 ", "&lt;+233 占占".GetBetween("&lt;", "占"));
-            Assert.Equal("", "0占占".GetBetween("&lt;", "占") + "&lt;0".GetBetween("&lt;", "占"));
+            Assert.Equal("+233 ", "<+233 占占".GetBetween("<", "占"));
+            Assert.Equal("", "0占占".GetBetween("<", "占") + "<0".GetBetween("<", "占"));
             Assert.Equal(new[] { "24", "", "54" }, "24,,54".Split(",", StringSplitOptions.None));
         }
     }
