@@ -76,8 +76,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var cfg = new AppSettings();
-            this.SetCfg(cfg);
+            this.SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -186,7 +185,7 @@ namespace Obsalin
                 
                 if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && !string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
                 {
-                    var pre = this.PhoneFormat.Text.GetBetween("&lt;", "占");
+                    var pre = this.PhoneFormat.Text.GetBetween("<", "占");
                     if (!string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
                     {
                         var phones = this.FilterPhoneInitial.Text.Split(",", StringSplitOptions.None);
